@@ -143,5 +143,18 @@ namespace Expandable_Groups.Tests {
             Assert.All(list.Groups, group => Assert.Null(group.Tag));
          }
       }
+
+      [Fact]
+      public void MoreInfoLinkHandsItsAddressToProcessStart() {
+         using (Form1 form = new Form1()) {
+            LinkLabel link = Field<Control>(form, "labelInfo").Controls.OfType<LinkLabel>().Single();
+
+            Assert.Equal("More Info ...", link.Text);
+            Assert.Equal("www.lidorsystems.com/support/articles/winforms/listview/", link.Links[0].LinkData);
+            // Mono's shell hand-off finds no browser here and throws from Process.Start.
+            Exception error = Record.Exception(() => Raise(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0])));
+            Assert.IsType<Win32Exception>(error);
+         }
+      }
    }
 }
