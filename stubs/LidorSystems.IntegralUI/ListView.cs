@@ -108,7 +108,7 @@ namespace LidorSystems.IntegralUI.Lists {
       internal Rectangle GetBounds(object line) {
          int index = this.lines.IndexOf(line);
 
-         return index < 0 ? Rectangle.Empty : new Rectangle(0, this.RowHeight * (index - this.scrollBar.Value + 1), this.ContentWidth, this.RowHeight);
+         return index < 0 ? Rectangle.Empty : this.GetLineBounds(index);
       }
 
       internal void UpdateLayout() {
@@ -147,6 +147,10 @@ namespace LidorSystems.IntegralUI.Lists {
 
       private int ContentWidth {
          get { return this.contentPanel.ClientSize.Width - (this.lines.Count > this.VisibleRows ? this.scrollBar.Width : 0); }
+      }
+
+      private Rectangle GetLineBounds(int index) {
+         return new Rectangle(0, this.RowHeight * (index - this.scrollBar.Value + 1), this.ContentWidth, this.RowHeight);
       }
 
       private void ScrollTo(int line) {
@@ -213,7 +217,7 @@ namespace LidorSystems.IntegralUI.Lists {
 
          e.Graphics.SetClip(new Rectangle(0, this.RowHeight, this.ContentWidth, this.contentPanel.ClientSize.Height));
          for (int i = this.scrollBar.Value; i < this.lines.Count && i <= this.scrollBar.Value + this.VisibleRows; i++) {
-            Rectangle bounds = this.GetBounds(this.lines[i]);
+            Rectangle bounds = this.GetLineBounds(i);
             ListViewItem item = this.lines[i] as ListViewItem;
 
             if (item == null) {
